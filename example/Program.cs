@@ -47,26 +47,30 @@ public class Program
 		// The clock starts when the car enters the start line's trigger, or after the countdown.
 		float start = lights ? race.StartingLightsAreOnDuration : 1F;
 		bool entered = false, labelShown = false;
-		for (int frame = 1; Application.loadedLevelName != "Results"; frame++) {
-			Frame(race);
+		int second = 0;
+		while (Application.loadedLevelName != "Results") {
+			Frame(race, () => {
+				float now = Time.timeSinceLevelLoad;
+				if (!lights && !entered && now >= 1F) {
+					entered = true;
+					race.OnTriggerEnter(race.ChosenCarObject.GetComponent<Collider>());
+				}
+				if (signs)
+					CarScript.NextWaypointIndex = now < 3F ? 0 : now < 5F ? 1 : 2;
+				if (now >= start + seconds) {
+					if (cargo)
+						LapTimeManagerScript.CargoDropped = true;
+					else
+						LapTimeManagerScript.RaceFinishedForPlayer = true;
+				}
+			});
 			float time = Time.timeSinceLevelLoad;
-			if (!lights && !entered && time >= 1F) {
-				entered = true;
-				race.OnTriggerEnter(race.ChosenCarObject.GetComponent<Collider>());
-			}
-			if (signs)
-				CarScript.NextWaypointIndex = time < 3F ? 0 : time < 5F ? 1 : 2;
-			if (time >= start + seconds) {
-				if (cargo)
-					LapTimeManagerScript.CargoDropped = true;
-				else
-					LapTimeManagerScript.RaceFinishedForPlayer = true;
-			}
 			if (!labelShown && race.GUITextureHolderRaceOverLabel.gameObject.activeInHierarchy) {
 				labelShown = true;
-				Console.WriteLine(Format("{0:0.00} s: race over label shown", time));
+				Console.WriteLine(Format("{0,5:0.00} s  race over label shown", time));
 			}
-			if (frame % 30 == 0) {
+			if ((int)time > second) {
+				second = (int)time;
 				GUITexture sign = race.GUITextureHolderCornerWarningSign;
 				Console.WriteLine(Format("{0,5:0.00} s  clock {1}:{2}{3}.{4}  countdown {5}  sign {6} ({7})  music {8:0.000}  time scale {9:0.000}", time,
 					Shown(race.ListOfRMinutes), Shown(race.ListOfRTensOfSeconds), Shown(race.ListOfROnesOfSeconds), Shown(race.ListOfROneTenthOfSeconds),
@@ -79,12 +83,15 @@ public class Program
 		Console.WriteLine("Screen sleep after the race: " + SleepName());
 	}
 
-	// One frame of 1/30 s of real time, as Unity runs it: time, then Update, then the coroutines.
-	public static void Frame(LapTimeManagerScript race)
+	// One frame of 1/30 s of real time, as Unity runs it: time, then the trigger callbacks and what
+	// the game's other scripts do (host), then Update, then the coroutines.
+	public static void Frame(LapTimeManagerScript race, Action host = null)
 	{
 		Time.frameCount++;
 		Time.deltaTime = FrameSeconds * Time.timeScale;
 		Time.timeSinceLevelLoad += Time.deltaTime;
+		if (host != null)
+			host();
 		race.Update();
 		race.StepCoroutines();
 	}
