@@ -123,10 +123,11 @@ public class LapTimeManagerScript: MonoBehaviour
 
 		Application.targetFrameRate = 30;
 		
-		// Both initializers must run before ScaleGUITextures and before the digit lists are
-		// indexed below, because they fill the lists and the race-over label.
+		// These initializers must run before ScaleGUITextures, before the digit lists are indexed
+		// below and before Update shows the countdown, because they fill the lists and the labels.
 		InitializeRaceTimeDigits();
 		InitializeOtherGUITextures();
+		InitializeListOfStartingLightNumbers();
 		
 		//get camera script
 		ScriptForCamera = (CameraScript)GameObject.Find("Main Camera").GetComponent(typeof(CameraScript));
@@ -168,6 +169,9 @@ public class LapTimeManagerScript: MonoBehaviour
 		// ChosenCarNumber comes straight from PlayerPrefs and indexes the array. A value outside
 		// the array's bounds throws here.
 		ChosenCarObject = ArrayOfPlayerCarGameObjects[ChosenCarNumber];
+		// The track branches below write the handling through ScriptForCar, so it must already be
+		// the chosen car's CarScript.
+		ScriptForCar = (CarScript)ChosenCarObject.GetComponent("CarScript");
 		
 		// A track number outside 0 to 19 matches no branch. No obstacle changes, the chosen car is
 		// not activated here and the camera target is not set.
@@ -191,9 +195,6 @@ public class LapTimeManagerScript: MonoBehaviour
 			ChosenCarObject.SetActive(true);
 
 			ScriptForCamera.target = ChosenCarObject.transform;
-			// Handling values above are written to the CarScript assigned in the inspector.
-			// ScriptForCar only points at the chosen car's CarScript from here on, so the torque
-			// settings at the end of Awake go to the chosen car.
 			ScriptForCar = (CarScript)ChosenCarObject.GetComponent("CarScript");
 			
 		} else if (ChosenTrackNumber == 1) {
@@ -1250,6 +1251,7 @@ public class LapTimeManagerScript: MonoBehaviour
 		GUITextureHolderRaceOverLabel = (GUITexture)GameObject.Find("RaceOverLabel").GetComponent(typeof(GUITexture));
 		GUITextureHolderRaceOverLabel.guiTexture.texture = (Texture)UnityEngine.Resources.Load("RaceOver");
 		GUITextureHolderRaceOverLabel.gameObject.SetActive(false);
+		CornerHardRight = (Texture2D)UnityEngine.Resources.Load("CornerHardRight", typeof(Texture2D));
 	}
 
 	public virtual void ScaleGUITextures()
