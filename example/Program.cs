@@ -102,6 +102,7 @@ public class Program
 	public static LapTimeManagerScript BuildRaceScene(out List<GameObject> obstacles, out List<GameObject> lightNumbers)
 	{
 		Application.LoadLevel("Race");
+		Time.timeSinceLevelLoad = 0;
 		Screen.width = 1280;
 		Screen.height = 720;
 		GameObject textures = new GameObject("GUITextures");

@@ -264,13 +264,12 @@ namespace UnityEngine
 		public static int targetFrameRate = -1;
 		public static string loadedLevelName = "";
 
-		// The level loads at once: the old level's objects are no longer found, and its time
-		// starts again.
+		// The level loads at once: the old level's objects are no longer found. The host starts
+		// the new level's time.
 		public static void LoadLevel(string name)
 		{
 			loadedLevelName = name;
 			GameObject.UnloadAll();
-			Time.timeSinceLevelLoad = 0;
 		}
 	}
 
