@@ -110,10 +110,11 @@ public class Program
 		foreach (string column in DigitColumns) {
 			// Insets are authored for an 800 px wide screen.
 			bool colon = column.StartsWith("DoublePoint");
-			Child(digits, column).AddComponent<GUITexture>().pixelInset = colon ? new Rect(-10, -20, 20, 40) : new Rect(-20, -20, 40, 40);
+			GameObject holder = Child(digits, column);
+			holder.AddComponent<GUITexture>().pixelInset = colon ? new Rect(-10, -20, 20, 40) : new Rect(-20, -20, 40, 40);
 			int count = colon ? 0 : column == "TensOfSeconds" ? 6 : 10;
 			for (int i = 0; i < count; i++)
-				Child(GameObject.Find(column), i.ToString()).AddComponent<GUITexture>().pixelInset = new Rect(-20, -20, 40, 40);
+				Child(holder, i.ToString()).AddComponent<GUITexture>().pixelInset = new Rect(-20, -20, 40, 40);
 		}
 		GameObject numbers = Child(textures, "StartingLightNumbers");
 		lightNumbers = Enumerable.Range(0, 4).Select(i => Child(numbers, i.ToString())).ToList();
