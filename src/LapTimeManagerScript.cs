@@ -983,15 +983,15 @@ public class LapTimeManagerScript: MonoBehaviour
 		// 1, RSeconds 15, tens 1, ones 5 and tenths (int)753.7 = 753, then 753 % 10 = 3, so the
 		// clock reads 1:15.3.
 		RaceTimeForCar =  Time.timeSinceLevelLoad - StartTimeForTimer;
-		RMinutes = (int)(RaceTimeForCar / 60);
+		// The minutes column holds the digits 0 to 9, so from ten minutes on it shows the ones digit.
+		RMinutes = (int)(RaceTimeForCar / 60) % 10;
 		RSeconds = (int)(RaceTimeForCar % 60);
 		RTensOfSeconds = RSeconds / 10;
 		ROnesOfSeconds = RSeconds % 10;
 		ROneTenthOfSeconds = (int)(RaceTimeForCar * 10);
 		ROneTenthOfSeconds %= 10;
-		// Each digit list is indexed by the digit it shows. Minutes has entries 0 to 9, so a race
-		// of 600 s or more gives index 10, past the end of ListOfRMinutes. Tens of seconds only
-		// reach 5 because RSeconds is below 60, which matches its six entries.
+		// Each digit list is indexed by the digit it shows. Tens of seconds only reach 5 because
+		// RSeconds is below 60, which matches its six entries.
 		if (RMinutes != RPreviousMinutes) {
 			// The previously shown object is hidden before the new one is shown, so one digit per
 			// column is visible. The RPrevious values start at 0 to match the 0 objects that Awake
@@ -1079,7 +1079,7 @@ public class LapTimeManagerScript: MonoBehaviour
 	public virtual void RandomizeBuiltinIntArray(int[] arr)
 	{
 		for (int i = arr.Length - 1; i > 0; i--) {
-			int r = UnityEngine.Random.Range(0, i);
+			int r = UnityEngine.Random.Range(0, i + 1);
 			int tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;
@@ -1092,7 +1092,7 @@ public class LapTimeManagerScript: MonoBehaviour
 	public virtual void RandomizeBuiltinFloatArray(float[] arr)
 	{
 		for (int i = arr.Length - 1; i > 0; i--) {
-			int r = UnityEngine.Random.Range(0, i);
+			int r = UnityEngine.Random.Range(0, i + 1);
 			float tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;

@@ -138,6 +138,10 @@ public class RaceTests
 
 		Assert.Equal(75.37F, race.RaceTimeForCar, 3);
 		Assert.Equal("1:15.3", Clock(race));
+		// The minutes column has one digit.
+		Time.timeSinceLevelLoad += 540F;
+		race.Update();
+		Assert.Equal("0:15.3", Clock(race));
 	}
 
 	[Fact]
@@ -237,14 +241,15 @@ public class RaceTests
 	public void TheShufflesReorderArraysInPlace()
 	{
 		LapTimeManagerScript race = Start();
-		int[] ints = { 1, 2, 3, 4, 5 };
-		float[] floats = { 1F, 2F, 3F, 4F, 5F };
+		// Long enough that a shuffle gives the same order back too rarely to matter.
+		int[] ordered = Enumerable.Range(1, 20).ToArray(), ints = ordered.ToArray();
+		float[] orderedFloats = ordered.Select(x => (float)x).ToArray(), floats = orderedFloats.ToArray();
 		race.RandomizeBuiltinIntArray(ints);
 		race.RandomizeBuiltinFloatArray(floats);
-		Assert.NotEqual(new[] { 1, 2, 3, 4, 5 }, ints);
-		Assert.Equal(new[] { 1, 2, 3, 4, 5 }, ints.OrderBy(x => x));
-		Assert.NotEqual(new[] { 1F, 2F, 3F, 4F, 5F }, floats);
-		Assert.Equal(new[] { 1F, 2F, 3F, 4F, 5F }, floats.OrderBy(x => x));
+		Assert.NotEqual(ordered, ints);
+		Assert.Equal(ordered, ints.OrderBy(x => x));
+		Assert.NotEqual(orderedFloats, floats);
+		Assert.Equal(orderedFloats, floats.OrderBy(x => x));
 
 		int[] none = { }, one = { 7 };
 		race.RandomizeBuiltinIntArray(none);
