@@ -200,8 +200,8 @@ public class LapTimeManagerScript: MonoBehaviour
 			// GameObject.Find returns only active objects, so every obstacle named in these
 			// branches must be active in the scene when Awake runs, or the SetActive call after it
 			// throws.
-			GameObject TempGameobject = GameObject.Find("ConcretePipe");
-			TempGameobject.SetActive(true);
+			GameObject ConcretePipe = GameObject.Find("ConcretePipe");
+			ConcretePipe.SetActive(true);
 			GameObject WoodBarrel0 = GameObject.Find("WoodBarrel0");
 			GameObject WoodBarrel1 = GameObject.Find("WoodBarrel1");
 			GameObject WoodBarrel2 = GameObject.Find("WoodBarrel2");
@@ -336,8 +336,8 @@ public class LapTimeManagerScript: MonoBehaviour
 			ScriptForCar = (CarScript)ChosenCarObject.GetComponent("CarScript");
 			
 		} else if (ChosenTrackNumber == 5) {
-			GameObject TempGameobject = GameObject.Find("LogSmall");
-			TempGameobject.SetActive(true);
+			GameObject LogSmall = GameObject.Find("LogSmall");
+			LogSmall.SetActive(true);
 			
 			GameObject ConcretePipe = GameObject.Find("ConcretePipe");
 			ConcretePipe.SetActive(false);
@@ -359,8 +359,8 @@ public class LapTimeManagerScript: MonoBehaviour
 			ScriptForCamera.target = ChosenCarObject.transform;
 			ScriptForCar = (CarScript)ChosenCarObject.GetComponent("CarScript");
 		} else if (ChosenTrackNumber == 6) {
-			GameObject TempGameobject = GameObject.Find("LogSmall");
-			TempGameobject.SetActive(true);
+			GameObject LogSmall = GameObject.Find("LogSmall");
+			LogSmall.SetActive(true);
 			
 			GameObject WoodBarrel0 = GameObject.Find("WoodBarrel0");
 			GameObject WoodBarrel1 = GameObject.Find("WoodBarrel1");
