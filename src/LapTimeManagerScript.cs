@@ -1259,45 +1259,45 @@ public class LapTimeManagerScript: MonoBehaviour
 		// Insets are authored for an 800 px wide screen and scaled by width only. On a 1280 px
 		// screen the factor is 1.6, so a 64 x 64 inset becomes 102.4 x 102.4. Only width and
 		// height change, not the inset's x and y. Calling this twice compounds the factor.
-		float adBannerScalingReferenceNumber = Screen.width / originalReferenceWidth;
+		float screenWidthScalingFactor = Screen.width / originalReferenceWidth;
 		
 		Rect raceOverInset = GUITextureHolderRaceOverLabel.pixelInset;
-		raceOverInset.width *= adBannerScalingReferenceNumber;
-		raceOverInset.height *= adBannerScalingReferenceNumber;
+		raceOverInset.width *= screenWidthScalingFactor;
+		raceOverInset.height *= screenWidthScalingFactor;
 		GUITextureHolderRaceOverLabel.pixelInset = raceOverInset;
 		// The digit lists must already be filled by InitializeRaceTimeDigits, otherwise these
 		// loops scale nothing.
 		foreach (GUITexture guiTexture in ListOfRMinutes) {
 			Rect inset = guiTexture.pixelInset;
-			inset.width *= adBannerScalingReferenceNumber;
-			inset.height *= adBannerScalingReferenceNumber;
+			inset.width *= screenWidthScalingFactor;
+			inset.height *= screenWidthScalingFactor;
 			guiTexture.pixelInset = inset;
 		}
 		Rect doublePointFirstInset = GUITextureRHolderDoublePointFirst.pixelInset;
-		doublePointFirstInset.width *= adBannerScalingReferenceNumber;
-		doublePointFirstInset.height *= adBannerScalingReferenceNumber;
+		doublePointFirstInset.width *= screenWidthScalingFactor;
+		doublePointFirstInset.height *= screenWidthScalingFactor;
 		GUITextureRHolderDoublePointFirst.pixelInset = doublePointFirstInset;
 		foreach (GUITexture guiTexture in ListOfRTensOfSeconds) {
 			Rect inset = guiTexture.pixelInset;
-			inset.width *= adBannerScalingReferenceNumber;
-			inset.height *= adBannerScalingReferenceNumber;
+			inset.width *= screenWidthScalingFactor;
+			inset.height *= screenWidthScalingFactor;
 			guiTexture.pixelInset = inset;
 		}
 		foreach (GUITexture guiTexture in ListOfROnesOfSeconds) {
 			Rect inset = guiTexture.pixelInset;
-			inset.width *= adBannerScalingReferenceNumber;
-			inset.height *= adBannerScalingReferenceNumber;
+			inset.width *= screenWidthScalingFactor;
+			inset.height *= screenWidthScalingFactor;
 			guiTexture.pixelInset = inset;
 		}
 		foreach (GUITexture guiTexture in ListOfROneTenthOfSeconds) {
 			Rect inset = guiTexture.pixelInset;
-			inset.width *= adBannerScalingReferenceNumber;
-			inset.height *= adBannerScalingReferenceNumber;
+			inset.width *= screenWidthScalingFactor;
+			inset.height *= screenWidthScalingFactor;
 			guiTexture.pixelInset = inset;
 		}
 		Rect doublePointSecondInset = GUITextureRHolderDoublePointSecond.pixelInset;
-		doublePointSecondInset.width *= adBannerScalingReferenceNumber;
-		doublePointSecondInset.height *= adBannerScalingReferenceNumber;
+		doublePointSecondInset.width *= screenWidthScalingFactor;
+		doublePointSecondInset.height *= screenWidthScalingFactor;
 		GUITextureRHolderDoublePointSecond.pixelInset = doublePointSecondInset;
 	}
 
