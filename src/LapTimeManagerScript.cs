@@ -1323,8 +1323,7 @@ public class LapTimeManagerScript: MonoBehaviour
 		// transform positions are in viewport units from 0 to 1. It reads the inset after
 		// ScaleGUITextures has scaled it. Example: a 40 px inset on a 1280 px screen is scaled to
 		// 64 px, and 64 / 1280 = 0.05.
-		float rightToCenterOfWinners = ListOfRMinutes[0].pixelInset.width / Screen.width;
-		float rightToCenterOfWinnersHeight = ListOfRMinutes[0].pixelInset.height / Screen.height;
+		float digitWidth = ListOfRMinutes[0].pixelInset.width / Screen.width;
 
 		if (RaceMode == RaceModeType.Normal) {
 			px = 0.3F;
@@ -1363,13 +1362,13 @@ public class LapTimeManagerScript: MonoBehaviour
 		GUITextureRHolderDoublePointFirst.transform.position = vPosDoublePointFirst;
 		
 		//kaksoispisteen korkeus
-		float doublepoint2Height = GUITextureRHolderMinutes.transform.position.y;
-		Vector3 vPosDoublePointFirst2Height = GUITextureRHolderDoublePointFirst.transform.position;
-		vPosDoublePointFirst2Height.y = doublepoint2Height;
-		GUITextureRHolderDoublePointFirst.transform.position = vPosDoublePointFirst2Height;
+		float doublePointFirstHeight = GUITextureRHolderMinutes.transform.position.y;
+		Vector3 vPosDoublePointFirstHeight = GUITextureRHolderDoublePointFirst.transform.position;
+		vPosDoublePointFirstHeight.y = doublePointFirstHeight;
+		GUITextureRHolderDoublePointFirst.transform.position = vPosDoublePointFirstHeight;
 		
 		//kymmenet hienosäätöön x-0,02
-		float movePositionBy3 = GUITextureRHolderDoublePointFirst.transform.position.x + rightToCenterOfWinners - 0.02F;
+		float movePositionBy3 = GUITextureRHolderDoublePointFirst.transform.position.x + digitWidth - 0.02F;
 		Vector3 vPosTensOfSeconds = GUITextureRHolderTensOfSeconds.transform.position;
 		vPosTensOfSeconds.x = movePositionBy3;
 		GUITextureRHolderTensOfSeconds.transform.position = vPosTensOfSeconds;
@@ -1381,7 +1380,7 @@ public class LapTimeManagerScript: MonoBehaviour
 		GUITextureRHolderTensOfSeconds.transform.position = vPosTensHeight;
 		
 		//kymmenistä ykköset hienosäätöön x-0,016
-		float movePositionBy4 = GUITextureRHolderTensOfSeconds.transform.position.x + rightToCenterOfWinners - 0.016F;
+		float movePositionBy4 = GUITextureRHolderTensOfSeconds.transform.position.x + digitWidth - 0.016F;
 		Vector3 vPosOnesOfSeconds = GUITextureRHolderOnesOfSeconds.transform.position;
 		vPosOnesOfSeconds.x = movePositionBy4;
 		GUITextureRHolderOnesOfSeconds.transform.position = vPosOnesOfSeconds;
@@ -1399,21 +1398,21 @@ public class LapTimeManagerScript: MonoBehaviour
 		GUITextureRHolderDoublePointSecond.transform.position = vPosDoublePointSecond;
 		
 		//kaksoispisteen korkeus
-		float movePositionBy5Height = GUITextureRHolderMinutes.transform.position.y;
+		float doublePointSecondHeight = GUITextureRHolderMinutes.transform.position.y;
 		Vector3 vPosDoublePointSecondHeight = GUITextureRHolderDoublePointSecond.transform.position;
-		vPosDoublePointSecondHeight.y = movePositionBy5Height;
+		vPosDoublePointSecondHeight.y = doublePointSecondHeight;
 		GUITextureRHolderDoublePointSecond.transform.position = vPosDoublePointSecondHeight;
 		
 		//sekunnin kymmenesosat hienosäätöön x-0,018
-		float movePositionBy6 = GUITextureRHolderDoublePointSecond.transform.position.x + rightToCenterOfWinners - 0.018F;
+		float movePositionBy6 = GUITextureRHolderDoublePointSecond.transform.position.x + digitWidth - 0.018F;
 		Vector3 vPosOneTenthOfSeconds = GUITextureRHolderOneTenthOfSeconds.transform.position;
 		vPosOneTenthOfSeconds.x = movePositionBy6;
 		GUITextureRHolderOneTenthOfSeconds.transform.position = vPosOneTenthOfSeconds;
 		
 		//sekunnin kymmenesosien korkeus
-		float movePositionBy6Height = GUITextureRHolderMinutes.transform.position.y;
+		float oneTenthOfSecondsHeight = GUITextureRHolderMinutes.transform.position.y;
 		Vector3 vPosOneTenthOfSecondsHeight = GUITextureRHolderOneTenthOfSeconds.transform.position;
-		vPosOneTenthOfSecondsHeight.y = movePositionBy6Height;
+		vPosOneTenthOfSecondsHeight.y = oneTenthOfSecondsHeight;
 		GUITextureRHolderOneTenthOfSeconds.transform.position = vPosOneTenthOfSecondsHeight;
 	}
 
